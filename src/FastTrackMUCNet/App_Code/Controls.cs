@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Net.Mail;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace FTWebControl
+{
+    public class FTWebLinkButton : LinkButton
+    {
+    }
+}
+
+public class UserControls_HeaderMUC : UserControl
+{
+}
+
+public class UserControls_PopupHeader : UserControl
+{
+}
+
+public class UserControls_FooterMUC : UserControl
+{
+}
+
+public class PageMenuMUC : UserControl
+{
+    protected Label lblMenu;
+
+    public void CreatePageMenu(string strMenuName)
+    {
+        lblMenu.Text = GenericBL.ResourceManager.GetCultureSpecificNames(strMenuName);
+    }
+}
+
+public class FTReportGridUC : UserControl
+{
+    protected GridView gvReport;
+    protected Panel pnlControls;
+    protected TextBox txtEmail;
+
+    public event EventHandler<GridViewRowEventArgs> gvRowEvent;
+    public event EventHandler<GridViewPageEventArgs> gvPageEvent;
+    public event EventHandler<ImageClickEventArgs> gvExportEvent;
+    public event EventHandler<EventArgs> gvEmailEvent;
+
+    public string ColumnSize = string.Empty, EmailSubject;
+
+    public bool ViewControls
+    {
+        set { pnlControls.Visible = value; }
+    }
+
+    public bool GridPaging
+    {
+        set { gvReport.AllowPaging = value; }
+    }
+
+    public int BorderWidth
+    {
+        set { gvReport.BorderWidth = value; }
+    }
+
+    public GridView ReportGrid
+    {
+        get { return gvReport; }
+    }
+
+    public void BindReportGrid(DataTable objDataTable)
+    {
+        gvReport.DataSource = objDataTable;
+        gvReport.DataBind();
+    }
+
+    public void ReportGridPageChange(DataTable objDataTable, int iPageIndex)
+    {
+        gvReport.PageIndex = iPageIndex;
+        BindReportGrid(objDataTable);
+    }
+
+    public void ExportReportGrid(StringWriter objWriter, DataTable objDataTable, string strFileName)
+    {
+        Response.Clear();
+        Response.ContentType = "application/vnd.ms-excel";
+        Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName + ".xls");
+        Response.Write(objWriter.ToString());
+        Response.Flush();
+        Response.SuppressContent = true;
+        Context.ApplicationInstance.CompleteRequest();
+    }
+
+    public void EmailReportGrid(StringWriter objWriter, DataTable objDataTable)
+    {
+        MailMessage objMail = new MailMessage();
+        objMail.To.Add(txtEmail.Text);
+        objMail.Subject = EmailSubject;
+        objMail.Body = objWriter.ToString();
+        objMail.IsBodyHtml = true;
+        new SmtpClient().Send(objMail);
+    }
+
+    protected void gvReport_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+        string[] arrColumnSize = ColumnSize.Split(',');
+        for (int i = 0; ColumnSize != string.Empty && i < arrColumnSize.Length && i < e.Row.Cells.Count; i++)
+        {
+            e.Row.Cells[i].Width = Unit.Parse(arrColumnSize[i]);
+        }
+        gvRowEvent(sender, e);
+    }
+
+    protected void gvReport_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    {
+        gvPageEvent(sender, e);
+    }
+
+    protected void ibtnExport_Click(object sender, ImageClickEventArgs e)
+    {
+        gvExportEvent(sender, e);
+    }
+
+    protected void btnEmail_Click(object sender, EventArgs e)
+    {
+        gvEmailEvent(sender, e);
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace FT.GenericBL
+{
+    public static class GenericConfigManager
+    {
+        public static readonly bool EXCEPTION_STACKTRACE_STATUS = bool.Parse(ConfigurationManager.AppSettings["ExceptionStackTraceStatus"]);
+    }
+
+    public static class ErrorLog
+    {
+        public static void WriteLog(string strPage, string strMethod, bool blnStackTrace, Exception Ex)
+        {
+            File.AppendAllText(HttpContext.Current.Server.MapPath("~/App_Data/ErrorLog.txt"), DateTime.Now + " " + strPage + " " + strMethod + ": " + (blnStackTrace ? Ex.ToString() : Ex.Message) + Environment.NewLine);
+        }
+    }
+
+    public static class Utility
+    {
+        private static string UserAgent
+        {
+            get { return HttpContext.Current.Request.UserAgent ?? string.Empty; }
+        }
+
+        public static bool IsMobileDevice()
+        {
+            return Regex.IsMatch(UserAgent, "iPhone|Android.*Mobile");
+        }
+
+        public static bool IsTabletDevice()
+        {
+            return Regex.IsMatch(UserAgent, "iPad|Android(?!.*Mobile)");
+        }
+
+        public static string IncludeCSS(string strName)
+        {
+            return "<link rel=\"stylesheet\" href=\"" + VirtualPathUtility.ToAbsolute("~/CSS/" + strName + ".css") + "\" />";
+        }
+    }
+}
+
+namespace GenericBL
+{
+    public static class ResourceManager
+    {
+        public static string GetCultureSpecificNames(string strName)
+        {
+            return (string)HttpContext.GetGlobalResourceObject("ColumnNames", strName) ?? strName;
+        }
+    }
+}

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="PageMenuMUC" %>
+<asp:Label ID="lblMenu" runat="server" />
