@@ -81,7 +81,6 @@ public class FTReportGridUC : UserControl
 
     public void ExportReportGrid(StringWriter objWriter, DataTable objDataTable, string strFileName)
     {
-        Response.Clear();
         Response.ContentType = "application/vnd.ms-excel";
         Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName + ".xls");
         Response.Write(objWriter.ToString());
@@ -92,18 +91,13 @@ public class FTReportGridUC : UserControl
 
     public void EmailReportGrid(StringWriter objWriter, DataTable objDataTable)
     {
-        MailMessage objMail = new MailMessage();
-        objMail.To.Add(txtEmail.Text);
-        objMail.Subject = EmailSubject;
-        objMail.Body = objWriter.ToString();
-        objMail.IsBodyHtml = true;
-        new SmtpClient().Send(objMail);
+        new SmtpClient().Send(new MailMessage { To = { txtEmail.Text }, Subject = EmailSubject, Body = objWriter.ToString(), IsBodyHtml = true });
     }
 
     protected void gvReport_RowDataBound(object sender, GridViewRowEventArgs e)
     {
         string[] arrColumnSize = ColumnSize.Split(',');
-        for (int i = 0; ColumnSize != string.Empty && i < arrColumnSize.Length && i < e.Row.Cells.Count; i++)
+        for (int i = 0; i < arrColumnSize.Length && i < e.Row.Cells.Count; i++)
         {
             e.Row.Cells[i].Width = Unit.Parse(arrColumnSize[i]);
         }

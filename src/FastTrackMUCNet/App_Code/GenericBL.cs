@@ -21,19 +21,14 @@ namespace FT.GenericBL
 
     public static class Utility
     {
-        private static string UserAgent
-        {
-            get { return HttpContext.Current.Request.UserAgent ?? string.Empty; }
-        }
-
         public static bool IsMobileDevice()
         {
-            return Regex.IsMatch(UserAgent, "iPhone|Android.*Mobile");
+            return Regex.IsMatch(HttpContext.Current.Request.UserAgent, "iPhone|Android.*Mobile");
         }
 
         public static bool IsTabletDevice()
         {
-            return Regex.IsMatch(UserAgent, "iPad|Android(?!.*Mobile)");
+            return Regex.IsMatch(HttpContext.Current.Request.UserAgent, "iPad|Android(?!.*Mobile)");
         }
 
         public static string IncludeCSS(string strName)

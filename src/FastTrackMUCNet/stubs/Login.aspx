@@ -1,13 +1,9 @@
-<%-- Stand-in for the larger site's sign-in: signs in the UserId and GroupId of the query string, then opens the report. --%>
+<%-- Stand-in for the larger site's sign-in. --%>
 <%@ Page Language="C#" %>
 <script runat="server">
     protected void Page_Load(object sender, EventArgs e)
     {
-        FT.TradingBL.User objUser = new FT.TradingBL.User();
-        objUser.UserId = Request.QueryString["UserId"];
-        objUser.GroupId = Request.QueryString["GroupId"];
-        objUser.UserInfo.OMConString = System.Configuration.ConfigurationManager.ConnectionStrings["OM"].ConnectionString;
-        Session["User"] = objUser;
+        Session["User"] = new FT.TradingBL.User { UserId = Request.QueryString["UserId"], GroupId = Request.QueryString["GroupId"], UserInfo = { OMConString = System.Configuration.ConfigurationManager.ConnectionStrings["OM"].ConnectionString } };
         Response.Redirect("~/LBS/BrokerMessages.aspx");
     }
 </script>
