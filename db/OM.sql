@@ -1,1 +1,1 @@
-CREATE TABLE BrokerMessages (MsgNo serial PRIMARY KEY, MsgDateTime timestamp NOT NULL DEFAULT now(), MsgText text NOT NULL, UserId text, GroupId text);
+CREATE TABLE BrokerMessages (MsgNo serial PRIMARY KEY, MsgDateTime timestamp NOT NULL DEFAULT now(), MsgText text, UserId text, GroupId text);

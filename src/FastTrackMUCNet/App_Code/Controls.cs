@@ -26,11 +26,9 @@ public class UserControls_FooterMUC : UserControl
 
 public class PageMenuMUC : UserControl
 {
-    protected Label lblMenu;
-
     public void CreatePageMenu(string strMenuName)
     {
-        lblMenu.Text = GenericBL.ResourceManager.GetCultureSpecificNames(strMenuName);
+        Controls.Add(new LiteralControl(GenericBL.ResourceManager.GetCultureSpecificNames(strMenuName)));
     }
 }
 
@@ -39,6 +37,8 @@ public class FTReportGridUC : UserControl
     protected GridView gvReport;
     protected Panel pnlControls;
     protected TextBox txtEmail;
+    protected ImageButton ibtnExport;
+    protected Button btnEmail;
 
     public event EventHandler<GridViewRowEventArgs> gvRowEvent;
     public event EventHandler<GridViewPageEventArgs> gvPageEvent;
@@ -83,7 +83,7 @@ public class FTReportGridUC : UserControl
     {
         Response.ContentType = "application/vnd.ms-excel";
         Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName + ".xls");
-        Response.Write(objWriter.ToString());
+        Response.Write(objWriter);
         Response.Flush();
         Response.SuppressContent = true;
         Context.ApplicationInstance.CompleteRequest();
@@ -104,18 +104,11 @@ public class FTReportGridUC : UserControl
         gvRowEvent(sender, e);
     }
 
-    protected void gvReport_PageIndexChanging(object sender, GridViewPageEventArgs e)
+    protected override void OnInit(EventArgs e)
     {
-        gvPageEvent(sender, e);
-    }
-
-    protected void ibtnExport_Click(object sender, ImageClickEventArgs e)
-    {
-        gvExportEvent(sender, e);
-    }
-
-    protected void btnEmail_Click(object sender, EventArgs e)
-    {
-        gvEmailEvent(sender, e);
+        gvReport.PageIndexChanging += (sender, args) => gvPageEvent(sender, args);
+        ibtnExport.Click += (sender, args) => gvExportEvent(sender, args);
+        btnEmail.Click += (sender, args) => gvEmailEvent(sender, args);
+        base.OnInit(e);
     }
 }

@@ -35,7 +35,7 @@ namespace FT.TradingBL
         public static DataTable GetBrokerMessages(string strConString, string strUserId, string strGroupId)
         {
             DataTable objDataTable = new DataTable();
-            OdbcDataAdapter objAdapter = new OdbcDataAdapter("SELECT MsgNo \"MsgNo\", MsgDateTime \"MsgDateTime\", MsgText \"MsgText\" FROM BrokerMessages WHERE UserId = ? OR GroupId = ? ORDER BY MsgDateTime DESC", strConString);
+            OdbcDataAdapter objAdapter = new OdbcDataAdapter("SELECT MsgNo, MsgDateTime, MsgText FROM BrokerMessages WHERE UserId = ? OR GroupId = ? ORDER BY MsgDateTime DESC", strConString);
             objAdapter.SelectCommand.Parameters.AddWithValue("UserId", strUserId);
             objAdapter.SelectCommand.Parameters.AddWithValue("GroupId", strGroupId);
             objAdapter.Fill(objDataTable);

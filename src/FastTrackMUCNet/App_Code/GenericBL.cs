@@ -15,7 +15,7 @@ namespace FT.GenericBL
     {
         public static void WriteLog(string strPage, string strMethod, bool blnStackTrace, Exception Ex)
         {
-            File.AppendAllText(HttpContext.Current.Server.MapPath("~/App_Data/ErrorLog.txt"), DateTime.Now + " " + strPage + " " + strMethod + ": " + (blnStackTrace ? Ex.ToString() : Ex.Message) + Environment.NewLine);
+            File.AppendAllText(HttpRuntime.AppDomainAppPath + "App_Data/ErrorLog.txt", DateTime.Now + " " + strPage + " " + strMethod + ": " + (blnStackTrace ? Ex.ToString() : Ex.Message) + Environment.NewLine);
         }
     }
 

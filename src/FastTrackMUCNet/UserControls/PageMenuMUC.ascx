@@ -1,2 +1,1 @@
 <%@ Control Language="C#" Inherits="PageMenuMUC" %>
-<asp:Label ID="lblMenu" runat="server" />
