@@ -25,16 +25,6 @@ public class BrokerMessages : FT.BasePage, System.Web.SessionState.IRequiresSess
     protected bool IsMobileRequest = false, IsTabletRequest = false;
     protected string strMsgFlag = string.Empty;
 
-    protected System.Web.Profile.DefaultProfile Profile
-    {
-        get { return (System.Web.Profile.DefaultProfile)this.Context.Profile; }
-    }
-
-    protected ASP.global_asax ApplicationInstance
-    {
-        get { return (ASP.global_asax)this.Context.ApplicationInstance; }
-    }
-
     protected void Page_Load(object sender, EventArgs e)
     {
         try
