@@ -36,7 +36,7 @@ public class BrokerMessages : FT.BasePage, System.Web.SessionState.IRequiresSess
 
             if (Request.QueryString.Count > 0 && Request.QueryString["iFlag"] != null)
             {
-                strMsgFlag = System.Web.HttpUtility.HtmlDecode(Request.QueryString["iFlag"].ToString());
+                strMsgFlag = System.Web.HttpUtility.HtmlDecode(Request.QueryString["iFlag"]);
             }
 
             if (IsMobileRequest || IsTabletRequest)
