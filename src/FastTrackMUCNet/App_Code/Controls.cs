@@ -94,7 +94,7 @@ public class FTReportGridUC : UserControl
         new SmtpClient().Send(new MailMessage { To = { txtEmail.Text }, Subject = EmailSubject, Body = objWriter.ToString(), IsBodyHtml = true });
     }
 
-    protected void gvReport_RowDataBound(object sender, GridViewRowEventArgs e)
+    private void gvReport_RowDataBound(object sender, GridViewRowEventArgs e)
     {
         string[] arrColumnSize = ColumnSize.Split(',');
         for (int i = 0; i < arrColumnSize.Length && i < e.Row.Cells.Count; i++)
@@ -106,6 +106,7 @@ public class FTReportGridUC : UserControl
 
     protected override void OnInit(EventArgs e)
     {
+        gvReport.RowDataBound += gvReport_RowDataBound;
         gvReport.PageIndexChanging += (sender, args) => gvPageEvent(sender, args);
         ibtnExport.Click += (sender, args) => gvExportEvent(sender, args);
         btnEmail.Click += (sender, args) => gvEmailEvent(sender, args);

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" Inherits="FTReportGridUC" %>
-<asp:GridView ID="gvReport" runat="server" AllowPaging="true" OnRowDataBound="gvReport_RowDataBound" />
+<asp:GridView ID="gvReport" runat="server" AllowPaging="true" />
 <asp:Panel ID="pnlControls" runat="server" Visible="false">
 <asp:ImageButton ID="ibtnExport" runat="server" AlternateText="Export" />
 <asp:TextBox ID="txtEmail" runat="server" />
